@@ -1,0 +1,10 @@
+namespace Reporteador.PdfServiceWin;
+
+internal static class ApplicationConfiguration
+{
+    public static void Initialize()
+    {
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+    }
+}
